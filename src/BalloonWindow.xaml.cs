@@ -1,0 +1,13 @@
+namespace Imouto
+{
+    /// <summary>
+    /// BalloonWindow.xaml の相互作用ロジック
+    /// </summary>
+    public partial class BalloonWindow : SurfaceWindow
+    {
+        public BalloonWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+namespace Imouto
+{
+    /// <summary>
+    /// A script for the character's context: text with tags such as \_a[play,FILE] (a sound),
+    /// \_v[play,FILE] (a video) and \_i[FILE] (a picture).
+    /// </summary>
+    public class ImoutoScript
+    {
+        // A tag is a backslash, its name and an optional bracketed argument list.
+        static readonly Regex tagPattern = new Regex(@"\\(_?\w)(?:\[([^\]]*)\])?");
+
+        ImoutoContext context;
+        List<ImoutoScriptTag> tags = new List<ImoutoScriptTag>();
+
+        public ImoutoScript(ImoutoContext context)
+        {
+            this.context = context;
+        }
+
+        public ImoutoContext Context
+        {
+            get
+            {
+                return context;
+            }
+        }
+
+        public List<ImoutoScriptTag> Tags
+        {
+            get
+            {
+                return tags;
+            }
+        }
+
+        public void Append(Scope scope, string text)
+        {
+            foreach (Match match in tagPattern.Matches(text))
+            {
+                string name = match.Groups[1].Value;
+                string arguments = match.Groups[2].Value;
+                // Sound and video tags start with a verb such as play, and only the first comma
+                // separates; the rest is one file name. A picture tag holds the file name alone.
+                if (name == "_a" || name == "_v")
+                {
+                    tags.Add(new ImoutoScriptTag(name, arguments.Split(new[] { ',' }, 2)));
+                }
+                else
+                {
+                    tags.Add(new ImoutoScriptTag(name, new[] { arguments }));
+                }
+            }
+        }
+    }
+}
