@@ -5,12 +5,15 @@ namespace Imouto
 {
     /// <summary>
     /// A script for the character's context: text with tags such as \_a[play,FILE] (a sound),
-    /// \_v[play,FILE] (a video) and \_i[FILE] (a picture).
+    /// \_v[play,FILE] (a video) and \_i[FILE] (a picture). In an argument, \\ stands for \ and
+    /// \] for ].
     /// </summary>
     public class ImoutoScript
     {
-        // A tag is a backslash, its name and an optional bracketed argument list.
-        static readonly Regex tagPattern = new Regex(@"\\(_?\w)(?:\[([^\]]*)\])?");
+        // A tag is a backslash, its name and an optional bracketed argument list, in which \\ and
+        // \] are escapes.
+        static readonly Regex tagPattern = new Regex(@"\\(_?\w)(?:\[((?:\\[\\\]]|[^\]])*)\])?");
+        static readonly Regex escapePattern = new Regex(@"\\([\\\]])");
 
         ImoutoContext context;
         List<ImoutoScriptTag> tags = new List<ImoutoScriptTag>();
@@ -41,7 +44,7 @@ namespace Imouto
             foreach (Match match in tagPattern.Matches(text))
             {
                 string name = match.Groups[1].Value;
-                string arguments = match.Groups[2].Value;
+                string arguments = escapePattern.Replace(match.Groups[2].Value, "$1");
                 // Sound and video tags start with a verb such as play, and only the first comma
                 // separates; the rest is one file name. A picture tag holds the file name alone.
                 if (name == "_a" || name == "_v")

@@ -274,23 +274,25 @@ namespace Imouto
             // case.
             string fileName = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
             string extension = System.IO.Path.GetExtension(fileName).ToLower();
+            // The script language reads \ and ] as its own, so the file name escapes them.
+            string scriptFileName = fileName.Replace(@"\", @"\\").Replace("]", @"\]");
             ImoutoScript script = new ImoutoScript(context);
             switch (extension)
             {
                 case ".mp3":
                 case ".wma":
-                    script.Append(Scope.System, string.Format(@"\_a[play,{0}]", fileName));
+                    script.Append(Scope.System, string.Format(@"\_a[play,{0}]", scriptFileName));
                     break;
                 case ".mpg":
                 case ".wmv":
-                    script.Append(Scope.System, string.Format(@"\_v[play,{0}]", fileName));
+                    script.Append(Scope.System, string.Format(@"\_v[play,{0}]", scriptFileName));
                     break;
                 case ".bmp":
                 case ".png":
                 case ".gif":
                 case ".jpg":
                 case ".jpeg":
-                    script.Append(Scope.System, string.Format(@"\_i[{0}]", fileName));
+                    script.Append(Scope.System, string.Format(@"\_i[{0}]", scriptFileName));
                     break;
                 // Unrecognised file types are dropped without starting any script.
                 default:
