@@ -39,6 +39,14 @@ namespace Imouto
             }
         }
 
+        /// <summary>
+        /// Writes text so that it reads back whole as one tag argument.
+        /// </summary>
+        public static string Escape(string text)
+        {
+            return text.Replace(@"\", @"\\").Replace("]", @"\]");
+        }
+
         public void Append(Scope scope, string text)
         {
             foreach (Match match in tagPattern.Matches(text))

@@ -275,7 +275,7 @@ namespace Imouto
             string fileName = ((string[])e.Data.GetData(DataFormats.FileDrop))[0];
             string extension = System.IO.Path.GetExtension(fileName).ToLower();
             // The script language reads \ and ] as its own, so the file name escapes them.
-            string scriptFileName = fileName.Replace(@"\", @"\\").Replace("]", @"\]");
+            string scriptFileName = ImoutoScript.Escape(fileName);
             ImoutoScript script = new ImoutoScript(context);
             switch (extension)
             {

@@ -9,7 +9,7 @@ namespace Imouto.Tests
         {
             // Written as ImoutoWindow_Drop writes them; the text outside the tags is no tag.
             string fileName = @"C:\My Music\[live] one, two.mp3";
-            string scriptFileName = fileName.Replace(@"\", @"\\").Replace("]", @"\]");
+            string scriptFileName = ImoutoScript.Escape(fileName);
             var script = new ImoutoScript(null);
             script.Append(Scope.System, string.Format(@"\_a[play,{0}]", scriptFileName));
             script.Append(Scope.System, string.Format(@"\_v[play,{0}]", scriptFileName));
