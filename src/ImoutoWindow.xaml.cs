@@ -112,10 +112,10 @@ namespace Imouto
 
         private static void SurfacePropertyChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            var sender_ = sender as ImoutoWindow;
+            var imoutoWindow = sender as ImoutoWindow;
             // Surface must never be set to null, because the new value's Width and Height are read
             // without a check and feed the window placement.
-            sender_.ImoutoWindow_SizeChanged(((ImageSource)e.NewValue).Width, ((ImageSource)e.NewValue).Height);
+            imoutoWindow.ImoutoWindow_SizeChanged(((ImageSource)e.NewValue).Width, ((ImageSource)e.NewValue).Height);
         }
 
         private void ImoutoWindow_SizeChanged(double width, double height)
