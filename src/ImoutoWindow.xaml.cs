@@ -6,8 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Interop;
-using System.Runtime.Remoting.Messaging;
-using Imouto;
 
 namespace Imouto
 {
